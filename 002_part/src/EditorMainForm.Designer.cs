@@ -123,7 +123,7 @@ namespace dotNetStiEditor
 			this.libDataGridView.Size = new System.Drawing.Size(240, 150);
 			this.libDataGridView.TabIndex = 15;
 			this.libDataGridView.VirtualMode = true;
-			this.libDataGridView.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.dataGridView1_UserDeletingRow);
+			this.libDataGridView.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.dataGridView1_RowsRemoved);
 			this.libDataGridView.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.dataGridView1_CellValueNeeded);
 			// 
 			// libraryContextMenuStrip1

@@ -210,7 +210,7 @@ namespace dotNetStiEditor
             if (fileName.EndsWith(".pcx", StringComparison.InvariantCultureIgnoreCase))
             {
                 List<ExtendedBitmap> l = new List<ExtendedBitmap>();
-                Bitmap bm = new Bitmap(fileName);
+                Bitmap bm = PCX.ConvertPcxToBitmap(fileName);
                 l.Add(new ExtendedBitmap(bm, 0, 0));
                 return l;
             }
@@ -312,9 +312,10 @@ namespace dotNetStiEditor
             }
         }
 
-        private void dataGridView1_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
+        private void dataGridView1_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
-            int rowIndex = e.Row.Index;
+            if (Disposing) return;
+            int rowIndex = e.RowIndex;
             lists.RemoveAt(rowIndex);
             browser.RemoveList(rowIndex);
         }
@@ -382,7 +383,7 @@ namespace dotNetStiEditor
 
             private string getShortName(string fullName)
             {
-                string[] names = fullName.Split('\\');
+                string[] names = fullName.Split(Path.DirectorySeparatorChar);
                 return Path.Combine(names[names.Length - 2], names[names.Length - 1]);
             }
 

@@ -1,4 +1,4 @@
-namespace Localizer {
+namespace LocalizerNameSpace {
     using System;
     using System.Reflection;
     using System.Resources;
@@ -10,8 +10,8 @@ namespace Localizer {
     /// <summary>
     ///    Wrapper class for AllResources.resx
     /// </summary>
-    public class Resources {
-        private Resources() {
+    public class Localizer {
+        private Localizer() {
         }
         
         private static ResourceManager resourceManager;

@@ -1,0 +1,41 @@
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace dotNetStiEditor.Tests
+{
+    public class DockingTests
+    {
+        static readonly string[] allWindows = { "Library", "Files", "Working area", "Player", "Info", "Info2" };
+
+        [Fact]
+        public void LayoutAndBoundsComeBackAtTheNextStartAndDefaultPositionRestoresTheDefault()
+        {
+            string layoutFile = Path.Combine(Application.StartupPath, "Layout.user.config");
+            File.Delete(layoutFile);
+            try
+            {
+                EditorMainForm form = Editor.Start();
+                Assert.Equal(allWindows, Editor.TabTexts(form));
+                Editor.MenuItem(form.MainMenuStrip, "Windows", "Files").PerformClick();
+                form.Bounds = new Rectangle(30, 20, 700, 500);
+                form.Close();
+
+                using (form = Editor.Start())
+                {
+                    Assert.Equal(new[] { "Library", "Working area", "Player", "Info", "Info2" }, Editor.TabTexts(form));
+                    Assert.Equal(new Rectangle(30, 20, 700, 500), form.Bounds);
+
+                    Editor.MenuItem(form.MainMenuStrip, "Windows", "DefaultPosition").PerformClick();
+                    Assert.Equal(allWindows, Editor.TabTexts(form));
+                    Assert.Equal(new Size(900, 640), form.Size);
+                }
+            }
+            finally
+            {
+                File.Delete(layoutFile);
+            }
+        }
+    }
+}
