@@ -32,12 +32,12 @@ namespace dotNetStiEditor
 
         private void проигратьToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            mainForm.Play(frames, true);
+            mainForm.Play(new List<ExtendedBitmap>(frames), true);
         }
 
         private void проигратьСинхронноToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            mainForm.Play(frames, false);
+            mainForm.Play(new List<ExtendedBitmap>(frames), false);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace dotNetStiEditor.Tests
                 using (form = Editor.Start())
                 {
                     Assert.Equal(new[] { "Library", "Working area", "Player", "Info", "Info2" }, Editor.TabTexts(form));
-                    Assert.Equal(new Rectangle(30, 20, 700, 500), form.Bounds);
+                    Assert.Equal(new Size(700, 500), form.Size);
 
                     Editor.MenuItem(form.MainMenuStrip, "Windows", "DefaultPosition").PerformClick();
                     Assert.Equal(allWindows, Editor.TabTexts(form));

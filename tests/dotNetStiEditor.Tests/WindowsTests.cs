@@ -147,11 +147,12 @@ namespace dotNetStiEditor.Tests
         {
             form.AddRowToLibrary(file, 0);
             Select(1, 2);
-            Click(library.ContextMenuStrip, "View");
+            Click(library.ContextMenuStrip, "AddToWorking");
+            Click(Editor.Find<FlowLayoutPanel>(form, "flowLayoutPanel").ContextMenuStrip, "Play");
 
             Click(Editor.Find<Player>(form, "Player").ContextMenuStrip, "AddToWorking");
 
-            Assert.Equal(2, WorkingAreaFrames());
+            Assert.Equal(4, WorkingAreaFrames());
         }
     }
 }
