@@ -314,7 +314,7 @@ namespace dotNetStiEditor
 
         private void dataGridView1_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
-            if (Disposing) return;
+            if (lists.Count == libDataGridView.RowCount) return;
             int rowIndex = e.RowIndex;
             lists.RemoveAt(rowIndex);
             browser.RemoveList(rowIndex);

@@ -11,11 +11,17 @@ using Xunit;
 
 namespace dotNetStiEditor.Tests
 {
-    /// <summary>Files of each kind, opened through the editor's own loading (AddRowToLibrary).</summary>
+    /// <summary>Files of each kind, opened as File > Open opens them: Browser.AddList, then the editor's own AddRowToLibrary.</summary>
     public class StiLibTests : IDisposable
     {
         readonly string folder = Editor.Folder("images");
         readonly EditorMainForm form = Editor.Start();
+        readonly Browser browser;
+
+        public StiLibTests()
+        {
+            browser = Editor.Find<Browser>(form, "Browser");
+        }
 
         public void Dispose()
         {
@@ -43,8 +49,8 @@ namespace dotNetStiEditor.Tests
         public void IndexedStiGivesEveryFrameOrOneDirectionWithTransparencyOffsetsAndApplicationData()
         {
             string file = ImageFiles.IndexedSti(Path.Combine(folder, "walk.sti"), 16, 3, 2);
-            form.AddRowToLibrary(file, 0);
-            form.AddRowToLibrary(file, 3);
+            browser.AddList(file, 0);
+            browser.AddList(file, 3);
 
             Assert.Equal(16, Frames(0).Count);
             AssertColours(Frames(0)[5], Color.FromArgb(0), ImageFiles.PaletteColor(6), ImageFiles.PaletteColor(6));
@@ -59,7 +65,7 @@ namespace dotNetStiEditor.Tests
         [Fact]
         public void RgbStiGivesOneFrameInItsHeadersColours()
         {
-            form.AddRowToLibrary(ImageFiles.RgbSti(Path.Combine(folder, "rgb.sti")), 0);
+            browser.AddList(ImageFiles.RgbSti(Path.Combine(folder, "rgb.sti")), 0);
 
             AssertColours(Frames(0).Single(), Color.FromArgb(255, 0, 0), Color.FromArgb(0, 0, 255));
             Assert.Equal((ushort)2, ((StciData)Info("dataGridView3")[0]).Width);
@@ -69,8 +75,8 @@ namespace dotNetStiEditor.Tests
         [Fact]
         public void GifWithALocalPaletteLoadsWithAWarning()
         {
-            List<Form> quiet = Editor.Dialogs(() => form.AddRowToLibrary(ImageFiles.GifWithGlobalPalette(Path.Combine(folder, "global.gif")), 0));
-            List<Form> warned = Editor.Dialogs(() => form.AddRowToLibrary(ImageFiles.GifWithLocalPalette(Path.Combine(folder, "local.gif")), 0));
+            List<Form> quiet = Editor.Dialogs(() => browser.AddList(ImageFiles.GifWithGlobalPalette(Path.Combine(folder, "global.gif")), 0));
+            List<Form> warned = Editor.Dialogs(() => browser.AddList(ImageFiles.GifWithLocalPalette(Path.Combine(folder, "local.gif")), 0));
 
             Assert.Empty(quiet);
             Assert.Equal(Localizer.GetString("Attention"), warned.Single().Text);
@@ -82,7 +88,7 @@ namespace dotNetStiEditor.Tests
         [Fact]
         public void TiffGivesAFrameEachPage()
         {
-            form.AddRowToLibrary(ImageFiles.Tiff(Path.Combine(folder, "pages.tif")), 0);
+            browser.AddList(ImageFiles.Tiff(Path.Combine(folder, "pages.tif")), 0);
 
             List<Bitmap> pages = Frames(0);
             Assert.Equal(2, pages.Count);
@@ -93,7 +99,7 @@ namespace dotNetStiEditor.Tests
         [Fact]
         public void PcxRunsAndPaletteGiveTheFrame()
         {
-            form.AddRowToLibrary(ImageFiles.Pcx(Path.Combine(folder, "image.pcx")), 0);
+            browser.AddList(ImageFiles.Pcx(Path.Combine(folder, "image.pcx")), 0);
 
             Color red = Color.FromArgb(255, 0, 0);
             AssertColours(Frames(0).Single(), red, red, red, Color.FromArgb(0, 0, 255));
@@ -106,7 +112,7 @@ namespace dotNetStiEditor.Tests
             using (FileStream stream = File.OpenWrite(file))
                 stream.SetLength(64 + 768 + 2 * 16 + 3);
 
-            Form message = Editor.Dialogs(() => form.AddRowToLibrary(file, 0)).Single();
+            Form message = Editor.Dialogs(() => browser.AddList(file, 0)).Single();
 
             Assert.StartsWith(Localizer.GetString("LoadingError"), Editor.MessageText(message));
             Assert.Empty(Frames(0));

@@ -18,12 +18,14 @@ namespace dotNetStiEditor.Tests
         readonly string file;
         readonly EditorMainForm form;
         readonly DataGridView library;
+        readonly Browser browser;
 
         public WindowsTests()
         {
             file = ImageFiles.IndexedSti(Path.Combine(folder, "walk.sti"), 16, 3, 2);
             form = Editor.Start();
             library = Editor.Find<DataGridView>(form, "libDataGridView");
+            browser = Editor.Find<Browser>(form, "Browser");
         }
 
         public void Dispose()
@@ -100,7 +102,7 @@ namespace dotNetStiEditor.Tests
         [Fact]
         public void LibraryContextMenuPlaysCopiesAndAddsTheSelectedFrames()
         {
-            form.AddRowToLibrary(file, 0);
+            browser.AddList(file, 0);
             ContextMenuStrip menu = library.ContextMenuStrip;
 
             Select(1);
@@ -124,7 +126,7 @@ namespace dotNetStiEditor.Tests
         [Fact]
         public void WorkingAreaPlaysItsFramesAloneOrBesideTheBuffer()
         {
-            form.AddRowToLibrary(file, 0);
+            browser.AddList(file, 0);
             Select(1);
             Click(library.ContextMenuStrip, "CopyToBuffer");
             Select(3);
@@ -145,7 +147,7 @@ namespace dotNetStiEditor.Tests
         [Fact]
         public void PlayerAddsWhatItPlaysToTheWorkingArea()
         {
-            form.AddRowToLibrary(file, 0);
+            browser.AddList(file, 0);
             Select(1, 2);
             Click(library.ContextMenuStrip, "AddToWorking");
             Click(Editor.Find<FlowLayoutPanel>(form, "flowLayoutPanel").ContextMenuStrip, "Play");
