@@ -314,6 +314,7 @@ namespace dotNetStiEditor
 
         private void dataGridView1_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
+            // Mono never raises UserDeletingRow; RowsRemoved also comes when the grid is cleared as it is disposed
             if (lists.Count == libDataGridView.RowCount) return;
             int rowIndex = e.RowIndex;
             lists.RemoveAt(rowIndex);
