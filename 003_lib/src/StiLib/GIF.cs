@@ -18,12 +18,8 @@ namespace StiLib
             using (Image image = Image.FromFile(fileName))
             {
                 FrameDimension dimension = new FrameDimension(image.FrameDimensionsList[0]);
-                int count = image.GetFrameCount(dimension), first = 0;
-                if (foreshortening > 0)
-                {
-                    count /= 8;
-                    first = count * (foreshortening - 1);
-                }
+                int first, count;
+                IndexedConverter.Direction(image.GetFrameCount(dimension), foreshortening, out first, out count);
                 for (int i = first; i < first + count; i++)
                 {
                     image.SelectActiveFrame(dimension, i);

@@ -45,17 +45,25 @@ namespace StiLib
         }
 
         /// <summary>
-        /// Decodes the sub-images; a foreshortening from 1 to 8 keeps only that direction,
+        /// The frames that a foreshortening keeps: all for 0; for 1 to 8 only that direction,
         /// the k-th of the eight equal parts of an animation file.
         /// </summary>
-        public static List<ExtendedBitmap> ConvertEtrleDataToBitmaps(ETRLEData data, int foreshortening)
+        internal static void Direction(int frames, int foreshortening, out int first, out int count)
         {
-            int count = data.SubImages.Length, first = 0;
+            first = 0;
+            count = frames;
             if (foreshortening > 0)
             {
                 count /= 8;
                 first = count * (foreshortening - 1);
             }
+        }
+
+        /// <summary>Decodes the sub-images of the direction that foreshortening chooses.</summary>
+        public static List<ExtendedBitmap> ConvertEtrleDataToBitmaps(ETRLEData data, int foreshortening)
+        {
+            int first, count;
+            Direction(data.SubImages.Length, foreshortening, out first, out count);
 
             List<ExtendedBitmap> bitmaps = new List<ExtendedBitmap>();
             for (int i = first; i < first + count; i++)
