@@ -213,7 +213,7 @@ namespace DockManager
 					{
 						var config = XmlSerialization.Load<ConfigHolder>(file);
 						string layout = config.LayoutConfig.Xml;
-						string main = config.MainConfig.Xml;
+						string main = config.MainConfig;
 						if (layout == null)
 							layout = "";
 						layoutConfig = new MemoryStream(Encoding.UTF8.GetBytes(layout));
