@@ -104,11 +104,9 @@ namespace dotNetStiEditor
         {
             if (libDataGridView.Columns.Count == 0) libDataGridView.Columns.Add("File", LocalizerNameSpace.Localizer.GetString("File"));
             List<ExtendedBitmap> imageList = new List<ExtendedBitmap>();
-            Bitmap bm;
             foreach (string fileName in bitmapFileNames)
             {
-                bm = new Bitmap(fileName);
-                imageList.Add(new ExtendedBitmap(bm, 0, 0));
+                imageList.AddRange(getImageList(fileName, foreshoting));
             }
 
             BitmapsList li = new BitmapsList(bitmapFileNames[0], foreshoting, imageList);

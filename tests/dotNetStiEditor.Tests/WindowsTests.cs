@@ -100,6 +100,15 @@ namespace dotNetStiEditor.Tests
         }
 
         [Fact]
+        public void FileOpenWithAGifFirstPutsTheFramesOfAllTheFilesInOneRow()
+        {
+            string gif = ImageFiles.GifWithGlobalPalette(Path.Combine(folder, "red.gif"));
+            browser.AddList(new[] { gif, file }, 0);
+            Assert.Equal(new[] { Path.Combine("images", "red.gif") }, RowNames());
+            Assert.Equal(1 + 1 + 16, library.ColumnCount);
+        }
+
+        [Fact]
         public void LibraryContextMenuPlaysCopiesAndAddsTheSelectedFrames()
         {
             browser.AddList(file, 0);
