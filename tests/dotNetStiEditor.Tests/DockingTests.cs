@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -6,62 +7,56 @@ using Xunit;
 
 namespace dotNetStiEditor.Tests
 {
-    public class DockingTests
+    public class DockingTests : IDisposable
     {
         static readonly string[] allWindows = { "Library", "Files", "Working area", "Player", "Info", "Info2" };
+        static readonly string[] withoutFiles = { "Library", "Working area", "Player", "Info", "Info2" };
+        readonly string layoutFile = Path.Combine(Application.StartupPath, "Layout.user.config");
+
+        public DockingTests()
+        {
+            File.Delete(layoutFile);
+        }
+
+        public void Dispose()
+        {
+            File.Delete(layoutFile);
+        }
 
         [Fact]
         public void LayoutAndBoundsComeBackAtTheNextStartAndDefaultPositionRestoresTheDefault()
         {
-            string layoutFile = Path.Combine(Application.StartupPath, "Layout.user.config");
-            File.Delete(layoutFile);
-            try
+            EditorMainForm form = Editor.Start();
+            Assert.Equal(allWindows, Editor.TabTexts(form));
+            Editor.MenuItem(form.MainMenuStrip, "Windows", "Files").PerformClick();
+            form.Bounds = new Rectangle(30, 20, 700, 500);
+            form.Close();
+
+            using (form = Editor.Start())
             {
-                EditorMainForm form = Editor.Start();
+                Assert.Equal(withoutFiles, Editor.TabTexts(form));
+                Assert.Equal(new Size(700, 500), form.Size);
+
+                Editor.MenuItem(form.MainMenuStrip, "Windows", "DefaultPosition").PerformClick();
                 Assert.Equal(allWindows, Editor.TabTexts(form));
-                Editor.MenuItem(form.MainMenuStrip, "Windows", "Files").PerformClick();
-                form.Bounds = new Rectangle(30, 20, 700, 500);
-                form.Close();
-
-                using (form = Editor.Start())
-                {
-                    Assert.Equal(new[] { "Library", "Working area", "Player", "Info", "Info2" }, Editor.TabTexts(form));
-                    Assert.Equal(new Size(700, 500), form.Size);
-
-                    Editor.MenuItem(form.MainMenuStrip, "Windows", "DefaultPosition").PerformClick();
-                    Assert.Equal(allWindows, Editor.TabTexts(form));
-                    Assert.Equal(new Size(900, 640), form.Size);
-                }
-            }
-            finally
-            {
-                File.Delete(layoutFile);
+                Assert.Equal(new Size(900, 640), form.Size);
             }
         }
 
         [Fact]
         public void LayoutSavedWhileMinimizedComesBack()
         {
-            string layoutFile = Path.Combine(Application.StartupPath, "Layout.user.config");
-            File.Delete(layoutFile);
-            try
-            {
-                EditorMainForm form = Editor.Start();
-                Editor.MenuItem(form.MainMenuStrip, "Windows", "Files").PerformClick();
-                form.Close();
-                // Saved while minimized, the file has no MainConfig
-                XmlDocument saved = new XmlDocument();
-                saved.Load(layoutFile);
-                saved.DocumentElement.RemoveChild(saved.DocumentElement["MainConfig"]);
-                saved.Save(layoutFile);
+            EditorMainForm form = Editor.Start();
+            Editor.MenuItem(form.MainMenuStrip, "Windows", "Files").PerformClick();
+            form.Close();
+            // Saved while minimized, the file has no MainConfig
+            XmlDocument saved = new XmlDocument();
+            saved.Load(layoutFile);
+            saved.DocumentElement.RemoveChild(saved.DocumentElement["MainConfig"]);
+            saved.Save(layoutFile);
 
-                using (form = Editor.Start())
-                    Assert.Equal(new[] { "Library", "Working area", "Player", "Info", "Info2" }, Editor.TabTexts(form));
-            }
-            finally
-            {
-                File.Delete(layoutFile);
-            }
+            using (form = Editor.Start())
+                Assert.Equal(withoutFiles, Editor.TabTexts(form));
         }
     }
 }
