@@ -123,8 +123,8 @@ namespace dotNetStiEditor
 			this.libDataGridView.Size = new System.Drawing.Size(240, 150);
 			this.libDataGridView.TabIndex = 15;
 			this.libDataGridView.VirtualMode = true;
-			this.libDataGridView.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.dataGridView1_RowsRemoved);
-			this.libDataGridView.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.dataGridView1_CellValueNeeded);
+			this.libDataGridView.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.libDataGridView_RowsRemoved);
+			this.libDataGridView.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.libDataGridView_CellValueNeeded);
 			// 
 			// libraryContextMenuStrip1
 			// 

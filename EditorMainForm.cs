@@ -100,16 +100,16 @@ namespace dotNetStiEditor
         public List<ExtendedBitmap> Buffer = new List<ExtendedBitmap>();
         Control activeControl { get { return ((DockControlAdapter)panel.ActiveContent).InnerControl; } }
 
-        public void AddRowToLibrary(string[] bitmapFileNames, int foreshoting)
+        public void AddRowToLibrary(string[] bitmapFileNames, int foreshortening)
         {
             if (libDataGridView.Columns.Count == 0) libDataGridView.Columns.Add("File", LocalizerNameSpace.Localizer.GetString("File"));
             List<ExtendedBitmap> imageList = new List<ExtendedBitmap>();
             foreach (string fileName in bitmapFileNames)
             {
-                imageList.AddRange(getImageList(fileName, foreshoting));
+                imageList.AddRange(getImageList(fileName, foreshortening));
             }
 
-            BitmapsList li = new BitmapsList(bitmapFileNames[0], foreshoting, imageList);
+            BitmapsList li = new BitmapsList(bitmapFileNames[0], foreshortening, imageList);
             lists.Add(li);
             int columnsCount = libDataGridView.Columns.Count;
             if (columnsCount - 1 < imageList.Count)
@@ -124,11 +124,11 @@ namespace dotNetStiEditor
             libDataGridView.RowCount = lists.Count;
         }
 
-        public void AddRowToLibrary(string fileName, int foreshoting)
+        public void AddRowToLibrary(string fileName, int foreshortening)
         {
             if (libDataGridView.Columns.Count == 0) libDataGridView.Columns.Add("File", LocalizerNameSpace.Localizer.GetString("File"));
-            List<ExtendedBitmap> imageList = getImageList(fileName, foreshoting);
-            BitmapsList li = new BitmapsList(fileName, foreshoting, imageList);
+            List<ExtendedBitmap> imageList = getImageList(fileName, foreshortening);
+            BitmapsList li = new BitmapsList(fileName, foreshortening, imageList);
             lists.Add(li);
             int columnsCount = libDataGridView.Columns.Count;
             if (columnsCount - 1 < imageList.Count)
@@ -145,7 +145,7 @@ namespace dotNetStiEditor
             dataGridView4.DataSource = new List<ETRLEData>(infoEtrleData);
         }
 
-        List<ExtendedBitmap> getImageList(string fileName, int foreshorting)
+        List<ExtendedBitmap> getImageList(string fileName, int foreshortening)
         {
             if (fileName.EndsWith(".sti", StringComparison.InvariantCultureIgnoreCase))
             {
@@ -157,7 +157,7 @@ namespace dotNetStiEditor
                     try
                     {
                         ETRLEData data = IndexedConverter.LoadIndexedImageData(si);
-                        l = IndexedConverter.ConvertEtrleDataToBitmaps(data, foreshorting);
+                        l = IndexedConverter.ConvertEtrleDataToBitmaps(data, foreshortening);
                         infoEtrleData.Add(data);
                     }
                     catch (Exception exp)
@@ -223,8 +223,8 @@ namespace dotNetStiEditor
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 string[] fileNames = openFileDialog1.FileNames;
-                int anyGifIndex = Array.FindIndex<string>(fileNames, fileName => !fileName.EndsWith(".gif"));
-                if (anyGifIndex > 0)
+                int firstNotGifIndex = Array.FindIndex<string>(fileNames, fileName => !fileName.EndsWith(".gif"));
+                if (firstNotGifIndex > 0)
                 {
                     browser.AddList(fileNames, browser.Foreshortening);
                     return;
@@ -238,7 +238,7 @@ namespace dotNetStiEditor
 
         private void просмотретьToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<DataGridViewCell> cells = sortSelectedCells(((DataGridView)(activeControl)).SelectedCells);
+            List<DataGridViewCell> cells = sortSelectedCells(((DataGridView)activeControl).SelectedCells);
             player.SetMovie(getExtendedMovieFromLibraryCells(cells), new List<ExtendedBitmap>());
         }
 
@@ -260,7 +260,7 @@ namespace dotNetStiEditor
 
         private void просмотретьСинхронноToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<DataGridViewCell> cells = sortSelectedCells(((DataGridView)(activeControl)).SelectedCells);
+            List<DataGridViewCell> cells = sortSelectedCells(((DataGridView)activeControl).SelectedCells);
             player.SetMovie(Buffer, getExtendedMovieFromLibraryCells(cells));
         }
 
@@ -283,12 +283,12 @@ namespace dotNetStiEditor
             return cells;
         }
 
-        private List<Bitmap> expendedBitmapsToBitmaps(List<ExtendedBitmap> exBms)
+        private List<Bitmap> extendedBitmapsToBitmaps(List<ExtendedBitmap> exBms)
         {
             return new List<Bitmap>(Array.ConvertAll<ExtendedBitmap, Bitmap>(exBms.ToArray(), exBm => exBm.Bm));
         }
 
-        private void dataGridView1_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        private void libDataGridView_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
             try
             {
@@ -310,7 +310,7 @@ namespace dotNetStiEditor
             }
         }
 
-        private void dataGridView1_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
+        private void libDataGridView_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
             // Mono never raises UserDeletingRow; RowsRemoved also comes when the grid is cleared as it is disposed
             if (lists.Count == libDataGridView.RowCount) return;
@@ -344,7 +344,7 @@ namespace dotNetStiEditor
 
         private void добавитьВПроигрывательToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<DataGridViewCell> cells = sortSelectedCells(((DataGridView)(activeControl)).SelectedCells);
+            List<DataGridViewCell> cells = sortSelectedCells(((DataGridView)activeControl).SelectedCells);
             player.AddMovie(getExtendedMovieFromLibraryCells(cells), new Point(65, 110));
         }
 
