@@ -27,10 +27,10 @@ namespace DockManager
 			this.mainForm = mainForm;
 			if (configs != null)
 			{
-				var xmlStringReader = configs();
-				if (xmlStringReader != null)
+				var configStream = configs();
+				if (configStream != null)
 				{
-					var config = XmlSerialization.Load<ConfigHolder>(xmlStringReader);
+					var config = XmlSerialization.Load<ConfigHolder>(configStream);
 					string layoutConfig = config.LayoutConfig.Xml;
 					string mainConfig = config.MainConfig.Xml;
 					if (layoutConfig == null)
@@ -61,19 +61,15 @@ namespace DockManager
 		{
 			CommonLoadConfiguration(MapPath(DefaultLayoutFileName));
 
-			var _timer = new Timer();
-			_timer.Tick += timer_Tick;
-			_timer.Interval = 20000;
-			_timer.Start();
+			timer = new Timer();
+			timer.Tick += timer_Tick;
+			timer.Interval = 20000;
+			timer.Start();
 
-			timer = _timer;
-
-			_timer = new Timer();
-			_timer.Tick += MenuItemsTimer_Tick;
-			_timer.Interval = 2000;
-			_timer.Start();
-
-			menuItemsTimer = _timer;
+			menuItemsTimer = new Timer();
+			menuItemsTimer.Tick += MenuItemsTimer_Tick;
+			menuItemsTimer.Interval = 2000;
+			menuItemsTimer.Start();
 		}
 
 		private static string MapPath(string filename)
@@ -112,10 +108,10 @@ namespace DockManager
         #region Helpers
 		private DockContent FindDocContent(string persistString)
 		{
-			foreach (var kv in Adapters)
+			foreach (var adapter in Adapters)
 			{
-				if (kv.PersistString == persistString)
-					return kv;
+				if (adapter.PersistString == persistString)
+					return adapter;
 			}
 
 			return null;
@@ -315,7 +311,7 @@ namespace DockManager
 			try
 			{
 				if (commonFileName == null)
-					throw new ArgumentNullException("xmlFileName");
+					throw new ArgumentNullException("commonFileName");
 
 				using (MemoryStream stream = new MemoryStream())
 				{
